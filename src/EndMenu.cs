@@ -1,0 +1,20 @@
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// Start and Update are empty, so this component does nothing.
+/// </summary>
+public class EndMenu : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
