@@ -14,12 +14,12 @@ public class DreamTrigger2 : MonoBehaviour
    private void OnTriggerEnter2D(Collider2D collision)
     {
         Debug.Log(Score.points);
-        // Below 50 loads the second scene, above 50 the first; exactly 50 loads nothing.
+        // Below 50 loads the second scene, 50 and above the first.
         if(Score.points < 50)
         {   
             SceneManager.LoadScene(_targetSceneName2);
         }
-        if(Score.points > 50)
+        if(Score.points >= 50)
         {   
             SceneManager.LoadScene(_targetSceneName);
         }

@@ -12,8 +12,8 @@ public class End : MonoBehaviour
 
     public void Update()
     {
-        // A score of exactly 6000 matches no branch, so Grade keeps whatever value it had before.
-        if (GlobalScore.score < 6000)
+        // Each bound belongs to the grade below it, so exactly 6000 is F.
+        if (GlobalScore.score <= 6000)
         {
             Grade = "Grade: \nF";
         }

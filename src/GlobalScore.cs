@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Run-wide static state shared by every scene. LoadCharacter resets the counters, but not the
-/// multiplier.
+/// Run-wide static state shared by every scene. LoadCharacter resets it when a run starts.
 /// </summary>
 public class GlobalScore : MonoBehaviour
 {

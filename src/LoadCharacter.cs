@@ -15,9 +15,10 @@ public class LoadCharacter : MonoBehaviour
 
     void Start()
     {
-        // The statics outlive scene reloads, so they are cleared here. The multiplier is left
-        // alone and carries over from the previous run.
+        // The statics outlive scene reloads, so they are cleared here.
         GlobalScore.combo = 0;
+        GlobalScore.Combo = 0;
+        GlobalScore.multiplier = 1;
         GlobalScore.score = 0;
         GlobalScore.Hit = 0;
         GlobalScore.Perfect = 0;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Same as LongNoteDown but on F. The loop here runs down to -0.1, so the scale can go negative.
+/// Same as LongNoteDown but on F.
 /// </summary>
 public class LongNoteUp : MonoBehaviour
 {
@@ -56,16 +56,14 @@ public class LongNoteUp : MonoBehaviour
     IEnumerator ReduceLongNoteSize()
     {
         Vector3 initialScale = longNote.transform.localScale;
-        // Scale keeps shrinking into negative values until it drops to -0.1 or below. From 0.3,
-        // steps of 0.414 give -0.114 and then the loop stops.
-        while (keyHeld && longNote.transform.localScale.x > -0.1f)
+        // Shrinks while the key is held until the width drops under 0.1, as LongNoteDown does.
+        while (keyHeld && longNote.transform.localScale.x > 0.1f)
         {
             longNote.transform.position += new Vector3(movementAmount, 0f, 0f);
             longNote.transform.localScale += new Vector3(-movementAmount * 2, 0f, 0f);
             yield return new WaitForSeconds(0.1f);
         }
-        // Once the loop ends with the key still held, the scale is below -0.1, so this always
-        // destroys the note.
+        // A release before the width drops under 0.1 leaves the note partly shrunk.
         if (longNote.transform.localScale.x < 0.1f)
         {
             Destroy(longNote);

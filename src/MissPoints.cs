@@ -21,12 +21,12 @@ public class MissPoints : MonoBehaviour
         healthBar.UpdateHealth(-10f);
         Destroy(note);
         GlobalScore.Miss = GlobalScore.Miss + 1;
-        // combo resets only while the multiplier is above 1, and the multiplier can drop below 1.
-        // From 1.3 it goes to 0.8, and the hit scripts' >= 1 check then stops it from growing.
+        // Every miss clears combo; the multiplier drops by 0.5 but never below 1, where the hit
+        // scripts' >= 1 check lets it grow again. From 1.3 it goes to 1.
+        GlobalScore.combo = 0;
         if(GlobalScore.multiplier > 1)
         {
-            GlobalScore.multiplier = GlobalScore.multiplier - 0.5f;
-            GlobalScore.combo = 0;
+            GlobalScore.multiplier = Mathf.Max(GlobalScore.multiplier - 0.5f, 1f);
         }
     }
 }

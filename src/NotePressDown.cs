@@ -56,8 +56,9 @@ public class NotePressDown : MonoBehaviour
                 animator2.SetTrigger("HitTrigger");
             }
             playSound.Play();
-            // Unlike the other lanes, Combo (capital C) is not incremented here.
             GlobalScore.score = GlobalScore.score + (100 * GlobalScore.multiplier);
+            // Combo (capital C) counts every hit, as in the other lanes.
+            GlobalScore.Combo = GlobalScore.Combo + 1;
             feverBar.UpdateFever(5f);
 
             

@@ -59,8 +59,7 @@ public class NotePressUp : MonoBehaviour
             // The multiplier is read before it is raised, so a Perfect at 1.0 scores 100 and then
             // lifts the multiplier to 1.25.
             GlobalScore.score = GlobalScore.score + (100 * GlobalScore.multiplier);
-            // Combo (capital C) increments only in this lane and the double lane, not in
-            // NotePressDown.
+            // Combo (capital C) counts every hit in each lane.
             GlobalScore.Combo = GlobalScore.Combo + 1;
             feverBar.UpdateFever(5f);
 
