@@ -9,8 +9,8 @@ public class DoubleNoteDown : MonoBehaviour
     public FeverBar feverBar;
     public KeyCode key;
     /// <summary>
-    /// Set on entering any tagged note and cleared on exiting any collider, so active only tracks
-    /// the most recent contact.
+    /// Set on entering a tagged note, and cleared once that note scores or exits, so active only
+    /// tracks the most recent note.
     /// </summary>
     private bool active;
     GameObject note;
@@ -45,10 +45,11 @@ public class DoubleNoteDown : MonoBehaviour
     }
     void Update()
     {
-        // GetKey rather than GetKeyDown, so holding both keys scores on every frame until the note
-        // is destroyed or exits.
+        // GetKey rather than GetKeyDown, so holding both keys scores; the lane disarms at once, so
+        // a note held over several frames scores only once.
         if (active && (Input.GetKey(KeyCode.J) && Input.GetKey(KeyCode.F)))
         {
+            active = false;
             // Values other than 1 or 2 play no animation, but the hit still scores.
             if (characterData == 1)
             { 
@@ -118,7 +119,7 @@ public class DoubleNoteDown : MonoBehaviour
     }
     void OnTriggerEnter2D(Collider2D col)
     {
-        // Only notes tagged "DoubleNote" arm this lane, but exiting any collider disarms it.
+        // Only notes tagged "DoubleNote" arm this lane, and only that note's exit disarms it.
         if (col.gameObject.tag == "DoubleNote")
         {
             note = col.gameObject;
@@ -128,8 +129,10 @@ public class DoubleNoteDown : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D col)
     {
-
-        active = false;
+        if (col.gameObject == note)
+        {
+            active = false;
+        }
     }
 
 }

@@ -44,6 +44,14 @@ public class Item : MonoBehaviour
         }
     }
 
+    private void OnTriggerExit(Collider other)
+    {
+        if(other.gameObject.CompareTag("Player"))
+        {
+            entered = false;
+        }
+    }
+
     void Update()
     {
         if(entered && Input.GetButtonDown("Interact"))

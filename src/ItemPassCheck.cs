@@ -48,6 +48,14 @@ void Start() {
 
    }
 
+   public void OnTriggerExit(Collider other)
+   {
+        if(other.gameObject.tag == "Player")
+        {
+            entered = false;
+        }
+   }
+
     
     void Update()
     {

@@ -18,22 +18,21 @@ public class LongNoteDown : MonoBehaviour
 
     void Update()
     {
-        if (active)
+        if (active || Input.GetKeyUp(KeyCode.J))
         {
 
-            // Each J press starts another coroutine, and those keep running side by side while
-            // keyHeld stays true.
             if (Input.GetKeyDown(KeyCode.J) && active)
             {
                 playSound.Play();
                 keyHeld = true;
+                // A press again stops the earlier coroutine, so only one shrinks the note.
+                StopAllCoroutines();
                 StartCoroutine(ReduceLongNoteSize());
                 
             }
             else if (Input.GetKeyUp(KeyCode.J))
             {
-                // Release is only noticed while active, so letting go after leaving the trigger
-                // leaves keyHeld true.
+                // Release is noticed also after the note has left the trigger.
                 keyHeld = false;
                 
             }
@@ -51,8 +50,10 @@ public class LongNoteDown : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D col)
     {
-
-        active = false;
+        if (col.gameObject == longNote)
+        {
+            active = false;
+        }
     }
 
     IEnumerator ReduceLongNoteSize()

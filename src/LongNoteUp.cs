@@ -17,21 +17,21 @@ public class LongNoteUp : MonoBehaviour
 
     void Update()
     {
-        if (active)
+        if (active || Input.GetKeyUp(KeyCode.F))
         {
 
-            // Repeated F presses start coroutines that overlap, each shrinking the same note.
             if (Input.GetKeyDown(KeyCode.F) && active)
             {
                 playSound.Play();
                 keyHeld = true;
+                // A press again stops the earlier coroutine, so only one shrinks the note.
+                StopAllCoroutines();
                 StartCoroutine(ReduceLongNoteSize());
                 
             }
             else if (Input.GetKeyUp(KeyCode.F))
             {
-                // Release is only read while active, so keyHeld can stay true after leaving the
-                // trigger.
+                // Release is read also after the note has left the trigger.
                 keyHeld = false;
                 
             }
@@ -49,8 +49,10 @@ public class LongNoteUp : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D col)
     {
-
-        active = false;
+        if (col.gameObject == longNote)
+        {
+            active = false;
+        }
     }
 
     IEnumerator ReduceLongNoteSize()

@@ -111,7 +111,7 @@ public class NotePressDown : MonoBehaviour
         }
     }
     /// <summary>
-    /// Only "note" tags arm the lane; any collider that exits disarms it.
+    /// Only "note" tags arm the lane; only the note it holds disarms it on exit.
     /// </summary>
     void OnTriggerEnter2D(Collider2D col)
     {
@@ -124,7 +124,9 @@ public class NotePressDown : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D col)
     {
-        
-        active = false;
+        if (col.gameObject == note)
+        {
+            active = false;
+        }
     }
 }

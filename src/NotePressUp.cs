@@ -118,8 +118,10 @@ public class NotePressUp : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D col)
     {
-        
-        // Exiting any collider disarms the lane, including ones that were not notes.
-        active = false;
+        // Only the note the lane holds disarms it on exit, so a newer note inside can still be hit.
+        if (col.gameObject == note)
+        {
+            active = false;
+        }
     }
 }

@@ -67,7 +67,11 @@ public class PauseTutorial : MonoBehaviour
     {
         PausePanel.SetActive(false);
         Time.timeScale = 1f;
-        EnableScripts();
+        // During the intro, the coroutine starts the notes and song once the texts have finished.
+        if (!pannel)
+        {
+            EnableScripts();
+        }
 
     }
 

@@ -97,6 +97,11 @@ public class ExplorationTests : GameTest
         var (slot0, slot1) = (menu.itemSlot[0], menu.itemSlot[1]);
         Activate(slot0, slot1, key, lamp);
         var player = Player();
+        key.gameObject.SendMessage("OnTriggerEnter", player);
+        key.gameObject.SendMessage("OnTriggerExit", player);
+        Host.Press("Interact");
+        Host.Frame();
+        Assert.False(key == null);
         foreach (var item in new[] { key, lamp })
         {
             item.gameObject.SendMessage("OnTriggerEnter", player);
@@ -136,6 +141,11 @@ public class ExplorationTests : GameTest
         Assert.False(check.Thing == null);
 
         menu.itemSlot[0].itemName = "Key";
+        check.OnTriggerEnter(player);
+        check.gameObject.SendMessage("OnTriggerExit", player);
+        Host.Press("Interact");
+        Host.Frame();
+        Assert.False(check.Thing == null);
         check.OnTriggerEnter(player);
         Host.Press("Interact");
         Host.Frame();

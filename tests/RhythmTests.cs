@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -46,6 +47,14 @@ public class RhythmTests : GameTest
         level.Play("FJ:0.35");
         Assert.Equal((100f, 1, 1), (GlobalScore.score, GlobalScore.Hit, GlobalScore.Combo));
         Assert.Equal(1.05f, GlobalScore.multiplier);
+
+        var held = SongLevel.Make("Held", "DoubleNote");
+        held.SetActive(true);
+        level.laneFJ.gameObject.SendMessage("OnTriggerEnter2D", held.AddComponent<Collider2D>());
+        Host.Hold(KeyCode.F);
+        Host.Hold(KeyCode.J);
+        Host.Run(0.1f);
+        Assert.Equal((205f, 2), (GlobalScore.score, GlobalScore.Combo));
     }
 
     [Fact]
@@ -116,6 +125,50 @@ public class RhythmTests : GameTest
         Host.Run(1f);
         Assert.False(note == null);
         Assert.Equal(1.586f, note.transform.localScale.x, 4);
+
+        var laneF = Add<LongNoteUp>();
+        laneF.playSound = lane.playSound;
+        Activate(laneF);
+        var noteF = LongNote(laneF, 2f);
+        var keys = new[] { KeyCode.J, KeyCode.F };
+        Array.ForEach(keys, Host.Hold);
+        Host.Frame();
+        Array.ForEach(keys, Host.Release);
+        Host.Frame();
+        Array.ForEach(keys, Host.Hold);
+        Host.Frame();
+        Host.Run(0.1f);
+        Assert.Equal(0.344f, note.transform.localScale.x, 4);
+        Assert.Equal(0.758f, noteF.transform.localScale.x, 4);
+    }
+
+    [Fact]
+    public void LanesStayArmedWhileTheirLatestNoteIsInside()
+    {
+        var level = new SongLevel(1);
+        var (longF, longJ) = (Add<LongNoteUp>(), Add<LongNoteDown>());
+        longF.playSound = longJ.playSound = level.hitSound;
+        Activate(longF, longJ);
+        foreach (var (lane, tag, keys) in new (Component, string, KeyCode[])[] { (level.laneF, "note", new[] { KeyCode.F }), (level.laneJ, "note", new[] { KeyCode.J }),
+            (level.laneFJ, "DoubleNote", new[] { KeyCode.F, KeyCode.J }), (longF, "LongNote", new[] { KeyCode.F }), (longJ, "LongNote", new[] { KeyCode.J }) })
+        {
+            Collider2D Enter()
+            {
+                var note = SongLevel.Make(tag, tag);
+                note.transform.localScale = new Vector3(0.3f, 1f, 1f);
+                note.SetActive(true);
+                var collider = note.AddComponent<Collider2D>();
+                lane.gameObject.SendMessage("OnTriggerEnter2D", collider);
+                return collider;
+            }
+            var (earlier, newer) = (Enter(), Enter());
+            lane.gameObject.SendMessage("OnTriggerExit2D", earlier);
+            Array.ForEach(keys, Host.Hold);
+            Host.Run(0.2f);
+            Array.ForEach(keys, Host.Release);
+            Host.Frame();
+            Assert.True(newer.gameObject == null, lane.GetType().Name);
+        }
     }
 
     [Fact]
