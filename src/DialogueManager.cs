@@ -30,7 +30,7 @@ public class DialogueManager : MonoBehaviour
         // The queue must exist before StartDialogue is called; an earlier call would find it null.
         sentences = new Queue<string>();
 
-        DialogueTrigger trigger = FindFirstObjectByType<DialogueTrigger>();
+        trigger = FindFirstObjectByType<DialogueTrigger>();
 
     }
 

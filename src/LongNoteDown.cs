@@ -58,7 +58,6 @@ public class LongNoteDown : MonoBehaviour
 
     IEnumerator ReduceLongNoteSize()
     {
-        Vector3 initialScale = longNote.transform.localScale;
         // Each 0.1 s step moves the note by movementAmount and cuts 2*movementAmount from its
         // scale. At 0.207 that is 0.414 per step, so a 2.0-wide note needs 5 steps.
         while (keyHeld && longNote.transform.localScale.x > 0.1f)

@@ -57,7 +57,6 @@ public class LongNoteUp : MonoBehaviour
 
     IEnumerator ReduceLongNoteSize()
     {
-        Vector3 initialScale = longNote.transform.localScale;
         // Shrinks while the key is held until the width drops under 0.1, as LongNoteDown does.
         while (keyHeld && longNote.transform.localScale.x > 0.1f)
         {
