@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Paralax : MonoBehaviour
 {
-    float lenght;
+    float length;
     float startpos;
     public GameObject cam;
     public float parallaxEffect;
@@ -14,7 +14,7 @@ public class Paralax : MonoBehaviour
     void Start()
     {
         startpos = transform.position.x;
-        lenght = GetComponent<SpriteRenderer>().bounds.size.x;
+        length = GetComponent<SpriteRenderer>().bounds.size.x;
     }
 
     private void FixedUpdate()
@@ -28,13 +28,13 @@ public class Paralax : MonoBehaviour
 
         // The jump of two lengths assumes a copy of this sprite sits on each side. With length 10
         // the jump is 20 units.
-        if (temp > startpos + lenght)
+        if (temp > startpos + length)
         {
-            startpos = startpos + lenght * 2;
+            startpos = startpos + length * 2;
         }
-        else if (temp < startpos - lenght)
+        else if (temp < startpos - length)
         {
-            startpos = startpos - lenght * 2;
+            startpos = startpos - length * 2;
         }
     }
 }
