@@ -17,10 +17,10 @@ public class LoadLevel : MonoBehaviour
         // The menu is swapped for the loading screen before the load begins.
         mainMenu.SetActive(false); 
         loadingScreen.SetActive(true); 
-        StartCoroutine(LoadLevelASync(levelLoad)); 
+        StartCoroutine(LoadLevelAsync(levelLoad)); 
     }
 
-    IEnumerator LoadLevelASync(string levelLoad)
+    IEnumerator LoadLevelAsync(string levelLoad)
     {
         AsyncOperation loadOperation = SceneManager.LoadSceneAsync(levelLoad);
         while (!loadOperation.isDone)
